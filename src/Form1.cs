@@ -222,7 +222,7 @@ namespace TaldeVel
                 {
                     // The first three tokens are labels and are skipped. The rest fill ChMode. The
                     // same skip applies to the offset line below.
-                    string[] items = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    string[] items = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     for (int i = 3; i < items.Length; i++)
                     {
                         _data.ChMode.Add(int.Parse(items[i]));
@@ -237,7 +237,7 @@ namespace TaldeVel
                 line = sr.ReadLine(); // /offset_coef/
                 try
                 {
-                    string[] items = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    string[] items = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     for (int i = 3; i < items.Length; i++)
                     {
                         _data.Offset.Add(decimal.Parse(items[i]));
@@ -257,7 +257,7 @@ namespace TaldeVel
                     try
                     {
                         PointData point = new PointData();
-                        string[] items = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                        string[] items = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                         point.AngleC = decimal.Parse(items[0]);
                         point.AngleO = decimal.Parse(items[1]);
                         point.Time = decimal.Parse(items[2]);

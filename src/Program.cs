@@ -12,7 +12,6 @@ namespace TaldeVel
         static void Main(string[] args)
         {
             // These settings must be applied before the first form is created.
-            Application.SetHighDpiMode(HighDpiMode.SystemAware);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
