@@ -49,6 +49,7 @@ namespace TaldeVel
             this.groupBox_conv.Controls.Add(this.label6);
             this.groupBox_conv.Controls.Add(this.comboBox_mode);
             this.groupBox_conv.Controls.Add(this.label5);
+            this.groupBox_conv.Enabled = false;
             this.groupBox_conv.Font = new System.Drawing.Font("Yu Gothic UI", 12F);
             this.groupBox_conv.Location = new System.Drawing.Point(12, 162);
             this.groupBox_conv.Name = "groupBox_conv";
