@@ -323,9 +323,9 @@ namespace TaldeVel
             e.Graphics.DrawString(s_head.ToString(), new Font("ＭＳ 明朝", 9), Brushes.Black, 100, 130, new StringFormat());
 
             // Row 0 holds energy, row 1 holds I0 per second, row 2 holds I1 per second, and row 3
-            // holds the plotted value. It assumes DataNum is not larger than the number of points
-            // read.
-            int n = data.DataNum;
+            // holds the plotted value. Only the points read are plotted, even where the file stops
+            // short of DataNum.
+            int n = Math.Min(data.DataNum, data.IntensityData.Count);
             double[,] data2 = new double[4, n];
             for (int i = 0; i < n; i++)
             {
