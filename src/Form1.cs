@@ -102,7 +102,7 @@ namespace TaldeVel
 
                 // The first line must contain the marker "9809". The facility name is the rest of
                 // that line after the marker.
-                if (!line.Contains("9809"))
+                if (line == null || !line.Contains("9809"))
                 {
                     _data.Message = "Not 9809";
                     return false;
