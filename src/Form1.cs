@@ -282,7 +282,8 @@ namespace TaldeVel
                     }
                 }
             }
-            return true;
+            // A file with no point lines is not loaded, since SetDisplay and printing need one.
+            return _data.IntensityData.Count > 0;
         }
 
         private void button_print_Click(object sender, EventArgs e)

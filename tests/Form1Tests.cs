@@ -92,6 +92,12 @@ namespace TaldeVel.Tests
             var args = new object[] { notData, null };
             Assert.False((bool)Call("Openfile", args));
             Assert.Equal("Not 9809", ((XafsData)args[1]).Message);
+
+            // The header alone, with no point lines, is not loaded.
+            string[] lines = File.ReadAllLines(DataFile("cu_trans.dat"));
+            File.WriteAllLines(notData, lines.Take(14));
+            Assert.False((bool)Call("Openfile", args));
+
             File.Delete(notData);
 
             args = new object[] { DataFile("cu_trans.dat"), null };
