@@ -265,14 +265,18 @@ namespace TaldeVel
                         {
                             point.Intensity.Add(decimal.Parse(items[i]));
                         }
+                        if (point.Intensity.Count < _data.NDCH)
+                        {
+                            throw new FormatException();
+                        }
 
                         _data.IntensityData.Add(point);
                     }
                     catch (Exception)
                     {
-                        // A bad line ends reading. If at least one point was already read, the
-                        // file still counts as loaded with the points read so far, and Message
-                        // records where reading stopped.
+                        // A bad line, or one with fewer intensities than NDCH, ends reading. If at
+                        // least one point was already read, the file still counts as loaded with
+                        // the points read so far, and Message records where reading stopped.
                         _data.Message = $"Read error Point at {_data.IntensityData.Count + 1}";
                         if (_data.IntensityData.Count > 0)
                         {

@@ -98,6 +98,10 @@ namespace TaldeVel.Tests
             File.WriteAllLines(notData, lines.Take(14));
             Assert.False((bool)Call("Openfile", args));
 
+            // A point line cut short of its NDCH = 3 intensities ends reading like a bad line.
+            File.WriteAllLines(notData, lines.Take(16).Concat(new[] { "  12.72000  12.72000  1.00     80000" }));
+            Assert.True((bool)Call("Openfile", args));
+            Assert.Equal(2, ((XafsData)args[1]).IntensityData.Count);
             File.Delete(notData);
 
             args = new object[] { DataFile("cu_trans.dat"), null };
