@@ -331,37 +331,37 @@ namespace TaldeVel
             // holds the plotted value. Only the points read are plotted, even where the file stops
             // short of DataNum.
             int n = Math.Min(data.DataNum, data.IntensityData.Count);
-            double[,] data2 = new double[4, n];
+            double[,] plotData = new double[4, n];
             for (int i = 0; i < n; i++)
             {
-                data2[0, i] = (double)calcAtoE(data.IntensityData[i].AngleO, data.MonoD, ea);
-                data2[1, i] = (double)data.IntensityData[i].Intensity[comboBox_i0.SelectedIndex] / (double)data.IntensityData[i].Time;
+                plotData[0, i] = (double)calcAtoE(data.IntensityData[i].AngleO, data.MonoD, ea);
+                plotData[1, i] = (double)data.IntensityData[i].Intensity[comboBox_i0.SelectedIndex] / (double)data.IntensityData[i].Time;
                 if ((string)comboBox_i1.SelectedItem == "Sum(ch1-19)")
                 {
-                    decimal tmp = new decimal();
+                    decimal sum = 0;
                     for (int j = 0; j < 19; j++)
                     {
-                        tmp = tmp + data.IntensityData[i].Intensity[j];
+                        sum = sum + data.IntensityData[i].Intensity[j];
                     }
-                    data2[2, i] = (double)tmp / (double)data.IntensityData[i].Time;
+                    plotData[2, i] = (double)sum / (double)data.IntensityData[i].Time;
                 }
                 else
                 {
-                    data2[2, i] = (double)data.IntensityData[i].Intensity[comboBox_i1.SelectedIndex] / (double)data.IntensityData[i].Time;
+                    plotData[2, i] = (double)data.IntensityData[i].Intensity[comboBox_i1.SelectedIndex] / (double)data.IntensityData[i].Time;
                 }
 
                 // Transmission plots ln(I0/I1). The other modes plot I1/I0. A zero or non-positive
                 // ratio is pinned to -10 so Log never gets an invalid argument.
                 if (comboBox_mode.SelectedIndex == 0)  // Transmission
                 {
-                    if (data2[2, i] == 0)        data2[3, i] = -10;
-                    else if (data2[1, i] / data2[2, i] <= 0) data2[3, i] = -10;
-                    else data2[3, i] = Math.Log(data2[1, i] / data2[2, i]);
+                    if (plotData[2, i] == 0)        plotData[3, i] = -10;
+                    else if (plotData[1, i] / plotData[2, i] <= 0) plotData[3, i] = -10;
+                    else plotData[3, i] = Math.Log(plotData[1, i] / plotData[2, i]);
                 }
                 else
                 {
-                    if (data2[1, i] == 0) data2[3, i] = -10;
-                    else data2[3, i] = data2[2, i] / data2[1, i];
+                    if (plotData[1, i] == 0) plotData[3, i] = -10;
+                    else plotData[3, i] = plotData[2, i] / plotData[1, i];
                 }
             }
 
@@ -376,25 +376,25 @@ namespace TaldeVel
 
             for (int i = 0; i < n; i++)
             {
-                if (data2[0, i] > maxe)
+                if (plotData[0, i] > maxe)
                 {
-                    maxe = data2[0, i];
+                    maxe = plotData[0, i];
                 }
-                if (data2[0, i] < mine)
+                if (plotData[0, i] < mine)
                 {
-                    mine = data2[0, i];
+                    mine = plotData[0, i];
                 }
-                if (data2[3, i] > maxv)
+                if (plotData[3, i] > maxv)
                 {
-                    maxv = data2[3, i];
+                    maxv = plotData[3, i];
                 }
-                if (data2[3, i] < minv)
+                if (plotData[3, i] < minv)
                 {
-                    minv = data2[3, i];
+                    minv = plotData[3, i];
                 }
-                if (data2[1, i] > maxi)
+                if (plotData[1, i] > maxi)
                 {
-                    maxi = data2[1, i];  // max(I0)
+                    maxi = plotData[1, i];  // max(I0)
                 }
             }
             double delte = Math.Abs(maxe - mine) / 5;
@@ -448,16 +448,16 @@ namespace TaldeVel
             {
                 // Energy maps linearly to 150 to 750 on the page. If all energies are equal, maxe
                 // - mine is zero and the division gives NaN or infinity.
-                var x0 = (int)Math.Round(((data2[0, i - 1] - mine) / (maxe - mine) * 600) + 150);
-                var x1 = (int)Math.Round(((data2[0, i] - mine) / (maxe - mine) * 600) + 150);
+                var x0 = (int)Math.Round(((plotData[0, i - 1] - mine) / (maxe - mine) * 600) + 150);
+                var x1 = (int)Math.Round(((plotData[0, i] - mine) / (maxe - mine) * 600) + 150);
 
                 // Value and I0 both map to 630 to 1070 on the page. Because of the -440 factor,
                 // maxv lands at 630 and minv at 1070.
-                var y0 = (int)Math.Round(630 - ((maxv - data2[3, i - 1]) / (maxv - minv)) * -440);
-                var y1 = (int)Math.Round(630 - ((maxv - data2[3, i]) / (maxv - minv)) * -440);
+                var y0 = (int)Math.Round(630 - ((maxv - plotData[3, i - 1]) / (maxv - minv)) * -440);
+                var y1 = (int)Math.Round(630 - ((maxv - plotData[3, i]) / (maxv - minv)) * -440);
 
-                var y3 = (int)Math.Round(630 - ((maxi - data2[1, i - 1]) / (maxi - mini)) * -440);
-                var y4 = (int)Math.Round(630 - ((maxi - data2[1, i]) / (maxi - mini)) * -440);
+                var y3 = (int)Math.Round(630 - ((maxi - plotData[1, i - 1]) / (maxi - mini)) * -440);
+                var y4 = (int)Math.Round(630 - ((maxi - plotData[1, i]) / (maxi - mini)) * -440);
                 e.Graphics.DrawLine(new Pen(Color.Black, 0.5f), x0, y0, x1, y1);
                 e.Graphics.DrawLine(new Pen(Color.Black, 0.5f), x0, y3, x1, y4);
             }
