@@ -442,7 +442,7 @@ namespace TaldeVel
             // This is a rough width estimate of 6 units per character, used to right-align the
             // file name at x = 750.
             int mlen = (int)Math.Round(Strings.Len(data.FileName) / 3d * 18);
-            e.Graphics.DrawString(data.FileName, new Font("ＭＳ Ｐ明朝", 9), Brushes.Black, (float)(750 - mlen), 615f);
+            e.Graphics.DrawString(data.FileName, new Font("ＭＳ Ｐ明朝", 9), Brushes.Black, 750 - mlen, 615f);
 
             for (int i = 1; i < n; i++)
             {
